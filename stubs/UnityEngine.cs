@@ -289,10 +289,11 @@ namespace UnityEngine
 			Console.WriteLine("quit");
 		}
 		
-		// Replaces the whole scene at once and starts its components.
+		// Replaces the whole scene at once, with no finger on it, and starts its components.
 		public static void Load(int index)
 		{
 			pending=-1;
+			Input.fingers.Clear();
 			objects.Clear();
 			behaviours.Clear();
 			loadedLevel=index;
