@@ -29,8 +29,8 @@ public class CarCheckpoint : MonoBehaviour {
 	void OnTriggerEnter(Collider other) {
 		if (other.CompareTag("Player"))
 		{
-			// Checkpoints count only in order, and only once the race has started.
-			if ((currentLap>0)&&(number==currentCheckpoint+1))
+			// Checkpoints count only in order.
+			if (number==currentCheckpoint+1)
 				currentCheckpoint=number;
 			else if ((number==0)&&((currentLap==0)||(currentCheckpoint==lastCheckpoint)))
 			{

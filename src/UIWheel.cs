@@ -16,7 +16,7 @@ public class UIWheel : UIButton
 	{
 	}
 	
-	public static UIWheel create(UIToolkit manager,string filename,string highlightedFilename,int xPos,int yPos)
+	public static new UIWheel create(UIToolkit manager,string filename,string highlightedFilename,int xPos,int yPos)
 	{
 		return new UIWheel(manager,filename,xPos,yPos);
 	}
