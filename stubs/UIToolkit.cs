@@ -88,12 +88,17 @@ public class UIObject
 	
 	public bool onScreen
 	{
-		get { return (position.x+width>0)&&(position.x<Screen.width)&&(position.y+height>0)&&(position.y<Screen.height); }
+		get
+		{
+			Vector2 p=position;
+			return (p.x+width>0)&&(p.x<Screen.width)&&(p.y+height>0)&&(p.y<Screen.height);
+		}
 	}
 	
-	public bool contains(Vector2 p)
+	public bool contains(Vector2 touchPosition)
 	{
-		return (p.x>=position.x)&&(p.x<position.x+width)&&(p.y>=position.y)&&(p.y<position.y+height);
+		Vector2 p=position;
+		return (touchPosition.x>=p.x)&&(touchPosition.x<p.x+width)&&(touchPosition.y>=p.y)&&(touchPosition.y<p.y+height);
 	}
 	
 	float parentWidth { get { return parentUIObject==null ? Screen.width : parentUIObject.width; } }

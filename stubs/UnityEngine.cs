@@ -236,7 +236,10 @@ namespace UnityEngine
 				values=new Dictionary<string,float>();
 				if (File.Exists(file))
 					foreach (string line in File.ReadAllLines(file))
-						values[line.Split('=')[0]]=float.Parse(line.Split('=')[1],CultureInfo.InvariantCulture);
+					{
+						string[] kv=line.Split('=');
+						values[kv[0]]=float.Parse(kv[1],CultureInfo.InvariantCulture);
+					}
 			}
 			return values;
 		}
