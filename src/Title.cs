@@ -79,11 +79,13 @@ public class Title : MonoBehaviour {
 		
 		if (gp1.highlighted)
 		{
+			gp1.highlighted=false;
 			MyGPG.instance.Login();
 		}
 		
 		if (gp2.highlighted)
 		{
+			gp2.highlighted=false;
 			NerdGPG.Instance().signOut();	
 		}
 		

@@ -16,7 +16,6 @@ public class GameTests : IDisposable
 		Console.SetOut(output);
 		Application.quit=false;
 		Time.timeScale=1;
-		PlayerCamera.lower=false;
 		NerdGPG.Instance().signOut();
 		NextRun();
 	}
@@ -69,11 +68,14 @@ public class GameTests : IDisposable
 	{
 		Assert.Contains("\"title.png\"",Play("wait 0.1","show"));
 		Assert.Equal(1,Count(Play("hold leaderboards","wait 1","release leaderboards"),"leaderboards:"));
-		string signedIn=Play("tap gpluson.png","show");
+		string signedIn=Play("hold gpluson.png","wait 0.1","release gpluson.png","show");
+		Assert.Equal(1,Count(signedIn,"signed in"));
 		Assert.Contains("\"logged in to Google Play Services\"",signedIn);
 		Assert.Contains("\"gplusoff.png\"",signedIn);
 		Assert.DoesNotContain("\"gpluson.png\"",signedIn);
-		Assert.Contains("\"logged off: ",Play("tap gplusoff.png","show"));
+		string signedOut=Play("hold gplusoff.png","wait 0.1","release gplusoff.png","show");
+		Assert.Equal(1,Count(signedOut,"signed out"));
+		Assert.Contains("\"logged off: ",signedOut);
 		Assert.Contains("quit",Play("escape"));
 		Assert.True(Application.quit);
 	}
@@ -232,6 +234,9 @@ public class GameTests : IDisposable
 		Play("enter tunnel","wait 3");
 		Assert.InRange(camera.position.y,0.9f,1.1f);
 		Play("exit tunnel","wait 3");
+		Assert.InRange(camera.position.y,4.9f,5.1f);
+		Play("enter tunnel","tap ic_pause.png","tap restart","tap tap to start","wait 3");
+		camera=Application.objects.Find(o=>o.name=="camera").transform;
 		Assert.InRange(camera.position.y,4.9f,5.1f);
 	}
 	
