@@ -16,6 +16,8 @@ public class PlayerCamera : MonoBehaviour {
 	public float rotationDamping = 3.0f;
 	
 	void Awake () {
+		// A new scene starts with the camera up, even if the last one ended inside a tunnel.
+		lower=false;
 	}
 	
 	void Start () {

@@ -12,8 +12,6 @@ public class Tunnel : MonoBehaviour {
 	void Awake()
 	{
 		instance=null;
-		// A new scene starts with the camera up, even if the last one ended inside.
-		PlayerCamera.lower=false;
 	}
 	
 	void Start () {
