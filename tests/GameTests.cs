@@ -236,8 +236,7 @@ public class GameTests : IDisposable
 		Play("exit tunnel","wait 3");
 		Assert.InRange(camera.position.y,4.9f,5.1f);
 		Play("enter tunnel","tap ic_pause.png","tap restart","tap tap to start","wait 3");
-		camera=Application.objects.Find(o=>o.name=="camera").transform;
-		Assert.InRange(camera.position.y,4.9f,5.1f);
+		Assert.InRange(Position("camera").y,4.9f,5.1f);
 	}
 	
 	[Fact]
