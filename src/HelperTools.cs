@@ -29,22 +29,21 @@ public static class HelperTools
 			return "--:--:--";
 		int timerMinutes=(int)Mathf.Floor(timer/60);
 		int timerSeconds=(int)timer-(60*timerMinutes);
-		// Hundredths of a second, not milliseconds: 65.437 gives "01:05:43".
-		float timerMilisBase=(timer-(timerMinutes*60+timerSeconds))*100;
-		int timerMilis=(int)(timerMilisBase);
+		// Hundredths of a second: 65.437 gives "01:05:43".
+		int timerHundredths=(int)((timer-(timerMinutes*60+timerSeconds))*100);
 		
 		string timeMinutes=timerMinutes.ToString();
 		string timeSeconds=timerSeconds.ToString();
-		string timeMilis=timerMilis.ToString();
+		string timeHundredths=timerHundredths.ToString();
 		
 		if (timerMinutes<10)
 			timeMinutes="0"+timeMinutes;
 		if (timerSeconds<10)
 			timeSeconds="0"+timeSeconds;
-		if (timerMilis<10)
-			timeMilis="0"+timerMilis;
+		if (timerHundredths<10)
+			timeHundredths="0"+timerHundredths;
 		
-		return timeMinutes+":"+timeSeconds+":"+timeMilis;
+		return timeMinutes+":"+timeSeconds+":"+timeHundredths;
 	}
 	
 	/// <summary>
@@ -55,11 +54,8 @@ public static class HelperTools
 		int timerMinutes=(int)Mathf.Floor(timer/60);
 		int timerSeconds=(int)timer-(60*timerMinutes);
 		
-		string timeMinutes=timerMinutes.ToString();
 		string timeSeconds=timerSeconds.ToString();
 		
-		if (timerMinutes<10)
-			timeMinutes="0"+timeMinutes;
 		if (timerSeconds==0)
 			return "go";
 		else
