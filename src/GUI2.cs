@@ -94,11 +94,10 @@ public class GUI2 : MonoBehaviour
 					"\nlast lap: "+HelperTools.timeString2(Logic.instance.lastLap)+
 					"\nbest lap: "+HelperTools.timeString2(Logic.instance.bestLap)+"\n";
 		
-			int touchCount=Input.touchCount;
 			// The empty prompt marks that the start tap has already happened, so later touches
 			// leave the time scale alone.
 			if (ti.text!="")
-				if ((touchCount>0) || (Input.GetMouseButtonDown(0)))
+				if ((Input.touchCount>0) || (Input.GetMouseButtonDown(0)))
 				{
 					Time.timeScale=1;
 					ti.text="";

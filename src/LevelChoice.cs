@@ -47,21 +47,21 @@ public class LevelChoice : MonoBehaviour {
 		tb1.button.pixelsFromCenter(-110,0);	
 		ti1=text2.addTextInstance("best time: "+besttime1,0,0);
 		ti1.alignMode=UITextAlignMode.Center;
-		ti1.parentUIObject=(UIObject)tb1.button;
+		ti1.parentUIObject=tb1.button;
 		ti1.pixelsFromCenter(50,0);
 		
 		tb2=new TextButton(buttonToolkit,text.addTextInstance("2",0,0),0,0,"levelBt1.png","levelBt2.png");
 		tb2.button.pixelsFromCenter(0,0);
 		ti2=text2.addTextInstance("best time: "+besttime2,0,0);
 		ti2.alignMode=UITextAlignMode.Center;
-		ti2.parentUIObject=(UIObject)tb2.button;
+		ti2.parentUIObject=tb2.button;
 		ti2.pixelsFromCenter(50,0);
 		
 		tb3=new TextButton(buttonToolkit,text.addTextInstance("3",0,0),0,0,"levelBt1.png","levelBt2.png");
 		tb3.button.pixelsFromCenter(110,0);
 		ti3=text2.addTextInstance("best time: "+besttime3,0,0);
 		ti3.alignMode=UITextAlignMode.Center;
-		ti3.parentUIObject=(UIObject)tb3.button;
+		ti3.parentUIObject=tb3.button;
 		ti3.pixelsFromCenter(50,0);			
 		
 		back=new TextButton(buttonToolkit,text.addTextInstance("back",0,0),0,100);

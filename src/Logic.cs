@@ -95,8 +95,7 @@ public class Logic : MonoBehaviour
 			}
 			
 			// Leaderboards take whole milliseconds; 83.25 s is sent as 83250.
-			float n=timer*1000;
-			milis=(int)n;
+			milis=(int)(timer*1000);
 			if (Social.localUser.authenticated)
 			{
 				string code="0";
