@@ -40,8 +40,8 @@ public class GUI2 : MonoBehaviour
 		wheel.setMaxRotation(maxRotation);
 		
 		text=new UIText(textToolkit,"f2","f2.png");
-		ti=text.addTextInstance("tap to start",0,0);
-		ti.positionCenter();
+		tiStart=text.addTextInstance("tap to start",0,0);
+		tiStart.positionCenter();
 		info=text.addTextInstance("checkpoint:",0,0);
 		info.positionFromTopLeft(0,0);
 		
@@ -96,11 +96,11 @@ public class GUI2 : MonoBehaviour
 		
 			// The empty prompt marks that the start tap has already happened, so later touches
 			// leave the time scale alone.
-			if (ti.text!="")
+			if (tiStart.text!="")
 				if ((Input.touchCount>0) || (Input.GetMouseButtonDown(0)))
 				{
 					Time.timeScale=1;
-					ti.text="";
+					tiStart.text="";
 				}
 		}
 		else
@@ -128,7 +128,7 @@ public class GUI2 : MonoBehaviour
 	public int maxRotation=360;
 	
 	UIText text;
-	UITextInstance ti;
+	UITextInstance tiStart;
 	UITextInstance info;
 	
 	UIButton pauseBt;

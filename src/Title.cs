@@ -1,5 +1,9 @@
 using UnityEngine;
 
+/// <summary>
+/// Title screen with start, leaderboards and Google Play sign-in, and the ad unit set up once
+/// for later scenes.
+/// </summary>
 public class Title : MonoBehaviour {
 	
 	public UIToolkit buttonToolkit;
@@ -11,21 +15,17 @@ public class Title : MonoBehaviour {
 	UIText text;
 	UIText textRoboto;
 	
-	UIButton b1;
+	UIButton logo;
 	
-	UIButton gp1;
-	UIButton gp2;
+	UIButton signInBt;
+	UIButton signOutBt;
 	
 	
-	/// <summary>
-	/// Title screen with start, leaderboards and Google Play sign-in, and the ad unit set up once
-	/// for later scenes.
-	/// </summary>
 	void Start () {
 		
 		
-		b1=UIButton.create(buttonToolkit,"title.png","title.png",0,0);
-		b1.pixelsFromCenter(-100,0);
+		logo=UIButton.create(buttonToolkit,"title.png","title.png",0,0);
+		logo.pixelsFromCenter(-100,0);
 		
 		
 		text=new UIText(textToolkit,"f1","f1.png");
@@ -45,47 +45,47 @@ public class Title : MonoBehaviour {
 		AdmobController.instance.ShowAds();
 		
 		textRoboto=new UIText(textToolkit,"f3","f3.png");
-		ti=textRoboto.addTextInstance(" ",0,0);
-		ti.pixelsFromBottomLeft(0,0);
+		tiStatus=textRoboto.addTextInstance(" ",0,0);
+		tiStatus.pixelsFromBottomLeft(0,0);
 		
-		gp1=UIButton.create(buttonToolkit,"gpluson.png","gpluson.png",0,0);
-		gp1.pixelsFromBottomLeft(16,0);
+		signInBt=UIButton.create(buttonToolkit,"gpluson.png","gpluson.png",0,0);
+		signInBt.pixelsFromBottomLeft(16,0);
 		
-		gp2=UIButton.create(buttonToolkit,"gplusoff.png","gplusoff.png",0,0);
+		signOutBt=UIButton.create(buttonToolkit,"gplusoff.png","gplusoff.png",0,0);
 		// The sign-out button starts off screen; Update swaps the two buttons from sign-in state
 		// each frame.
-		gp2.pixelsFromBottomLeft(16,-2000);
+		signOutBt.pixelsFromBottomLeft(16,-2000);
 		
 		appnextAndroid.init("APPNEXT_PLACEMENT_ID");
 	}
 	
-	UITextInstance ti;
+	UITextInstance tiStatus;
 	
 	void Update () {
 		
 		
 		if (NerdGPG.Instance().isSignedIn())
 		{
-			ti.text="logged in to Google Play Services";
-			gp1.pixelsFromTop(-1000);
-			gp2.pixelsFromBottomLeft(16,0);
+			tiStatus.text="logged in to Google Play Services";
+			signInBt.pixelsFromTop(-1000);
+			signOutBt.pixelsFromBottomLeft(16,0);
 		}
 		else
 		{
-			ti.text="logged off: log in to access Google Play Leaderboards";
-			gp2.pixelsFromTop(-1000);
-			gp1.pixelsFromBottomLeft(16,0);
+			tiStatus.text="logged off: log in to access Google Play Leaderboards";
+			signOutBt.pixelsFromTop(-1000);
+			signInBt.pixelsFromBottomLeft(16,0);
 		}
 		
-		if (gp1.highlighted)
+		if (signInBt.highlighted)
 		{
-			gp1.highlighted=false;
+			signInBt.highlighted=false;
 			MyGPG.instance.Login();
 		}
 		
-		if (gp2.highlighted)
+		if (signOutBt.highlighted)
 		{
-			gp2.highlighted=false;
+			signOutBt.highlighted=false;
 			NerdGPG.Instance().signOut();	
 		}
 		
